@@ -1,17 +1,14 @@
 namespace DraviLio.ViewModels
 {
-    using Travelport.Smartpoint.Plugins;
     using Travelport.MvvmHelper;
     using Travelport.MvvmHelper.ViewModels;
     using DraviLio.Views;
-    using Travelport.Smartpoint.DataObject;
     using Travelport.TravelData;
     using System.Net.Http;
     using System.Net.Http.Headers;
     using System.Web.Script.Serialization;
     using Travelport.MvvmHelper.Models;
     using DraviLio.Models;
-    using DraviLio.Tabs;
     using System.Windows;
 
     /// <summary>

@@ -41,7 +41,7 @@ namespace DraviLio.Views
         public Object SaveButton_Click(AgentRegistrationViewModel dataModel)
         {
             EnableForm(false);
-            ShowStatusMsg(Resources.RegisteringMessage);
+            ShowStatusMsg(Properties.Resources.RegisteringMessage);
             Helper.DoEvents();
 
             return RegisterAgent(dataModel);
@@ -80,7 +80,7 @@ namespace DraviLio.Views
             {
                 var lanririxAgent = response.Data;
 
-                ShowSuccessMsg(Resources.RegistrationSuccessMessage);
+                ShowSuccessMsg(Properties.Resources.RegistrationSuccessMessage);
                 return lanririxAgent;
             }
             else

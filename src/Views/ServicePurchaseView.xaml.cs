@@ -54,7 +54,7 @@ namespace DraviLio.Views
             ClearForm();
             EnableForm(false);
 
-            ShowStatusMsg(Resources.ObtainingPNRMessage);
+            ShowStatusMsg(Properties.Resources.ObtainingPNRMessage);
             Helper.DoEvents();
 
             GetPNRInfo(dataModel);
@@ -77,8 +77,8 @@ namespace DraviLio.Views
                 BookingFile file = Helper.GetBookingFile();
                 if (file.RecordLocator == null)
                 {
-                    UIHelper.Instance.ShowMessageBox(Resources.PNRNotRetrievedMessage);
-                    ShowStatusMsg(Resources.PNRNotLoadedMessage);
+                    UIHelper.Instance.ShowMessageBox(Properties.Resources.PNRNotRetrievedMessage);
+                    ShowStatusMsg(Properties.Resources.PNRNotLoadedMessage);
                     return;
                 }
 
@@ -87,7 +87,7 @@ namespace DraviLio.Views
 
                 if (segmentsCount == 0)
                 {
-                    UIHelper.Instance.ShowMessageBox(Resources.PNRNotAirSegmentsMessage);
+                    UIHelper.Instance.ShowMessageBox(Properties.Resources.PNRNotAirSegmentsMessage);
                     return;
                 }
 
@@ -182,7 +182,7 @@ namespace DraviLio.Views
                 }
 
                 EnableForm(true);
-                ShowStatusMsg(Resources.PNRLoadedMessage);
+                ShowStatusMsg(Properties.Resources.PNRLoadedMessage);
 
                 //Refresh two way binding
                 string pnrNumberAux = dataModel.PNRNumber;
@@ -191,14 +191,14 @@ namespace DraviLio.Views
             }
             catch (Exception exception)
             {
-                UIHelper.Instance.ShowMessageBox(Resources.PNRUnexpectedErrorMessage + exception.Message);
-                ShowStatusMsg(Resources.PNRNotLoadedMessage);
+                UIHelper.Instance.ShowMessageBox(Properties.Resources.PNRUnexpectedErrorMessage + exception.Message);
+                ShowStatusMsg(Properties.Resources.PNRNotLoadedMessage);
             }
         }
 
         private void PurchaseService(ServicePurchaseViewModel dataModel)
         {
-            ShowStatusMsg(Resources.CheckingPNRMessage);
+            ShowStatusMsg(Properties.Resources.CheckingPNRMessage);
             Helper.DoEvents();
 
             // The booking is read again, so the purchase is never sent for a different booking
@@ -206,7 +206,7 @@ namespace DraviLio.Views
             // the form.
             if (!DoubleCheckPNR())
             {
-                ShowStatusMsg(Resources.PNRInfoMismatchMessage);
+                ShowStatusMsg(Properties.Resources.PNRInfoMismatchMessage);
                 return;
             }
 
@@ -302,7 +302,7 @@ namespace DraviLio.Views
 
             // DoEvents lets the status text paint before the web service call, which blocks until
             // it returns.
-            ShowStatusMsg(Resources.PurchasingServiceMessage);
+            ShowStatusMsg(Properties.Resources.PurchasingServiceMessage);
             Helper.DoEvents();
 
             var result = LANRIRIXService.PurchaseService(purchaseData);
@@ -312,9 +312,9 @@ namespace DraviLio.Views
             if (result.Status)
             {
                 AddRemark(result.Data);
-                ShowSuccessMsg(Resources.SuccessPurchaseMessagePart1
+                ShowSuccessMsg(Properties.Resources.SuccessPurchaseMessagePart1
                     + result.Data.ServiceNumber +
-                    Resources.SuccessPurchaseMessagePart2);
+                    Properties.Resources.SuccessPurchaseMessagePart2);
                 ClearForm();
                 EnableForm(false);
             }
@@ -340,11 +340,11 @@ namespace DraviLio.Views
 
                 if (String.IsNullOrEmpty(file.RecordLocator))
                 {
-                    UIHelper.Instance.ShowMessageBox(Resources.RetrieveBookingFileMessage);
+                    UIHelper.Instance.ShowMessageBox(Properties.Resources.RetrieveBookingFileMessage);
                     return;
                 }
 
-                BookingFileRemark testRemark = new BookingFileRemark(Resources.RemarkTextPart1 + serviceData.TotalPrice + Resources.RemarkTextPart2 + serviceData.ServiceNumber);
+                BookingFileRemark testRemark = new BookingFileRemark(Properties.Resources.RemarkTextPart1 + serviceData.TotalPrice + Properties.Resources.RemarkTextPart2 + serviceData.ServiceNumber);
                 testRemark.RemarkType = RemarkType.General;
                 BookingFileRemark testRemark2 = testRemark;
                 galileoFactory.GeneralRemarkAdd(testRemark2);
@@ -362,7 +362,7 @@ namespace DraviLio.Views
             }
             catch (Exception exception)
             {
-                UIHelper.Instance.ShowMessageBox(Resources.RemarkUnexpectedErrorMessage + exception.Message);
+                UIHelper.Instance.ShowMessageBox(Properties.Resources.RemarkUnexpectedErrorMessage + exception.Message);
             }
 
 
@@ -381,7 +381,7 @@ namespace DraviLio.Views
 
             if (string.IsNullOrEmpty(recordLocator))
             {
-                UIHelper.Instance.ShowMessageBox(Resources.PNRNotRetrievedMessage);
+                UIHelper.Instance.ShowMessageBox(Properties.Resources.PNRNotRetrievedMessage);
                 EnableForm(true);
                 return false;
             }
@@ -390,7 +390,7 @@ namespace DraviLio.Views
 
             if (recordLocator != pnrFromForm)
             {
-                UIHelper.Instance.ShowMessageBox(Resources.PNRDiffersMessagePart1 + pnrFromForm + Resources.PNRDiffersMessagePart2 + recordLocator + Resources.PNRDiffersMessagePart3);
+                UIHelper.Instance.ShowMessageBox(Properties.Resources.PNRDiffersMessagePart1 + pnrFromForm + Properties.Resources.PNRDiffersMessagePart2 + recordLocator + Properties.Resources.PNRDiffersMessagePart3);
                 EnableForm(true);
                 return false;
             }
@@ -650,7 +650,7 @@ namespace DraviLio.Views
             if (RbtProductDiamond.IsChecked.Value)
                 totalCost = 10 * passengerCountForPriceCalc;
 
-            this.lblTotalCost.Content = Resources.TotalCostLabel + totalCost;
+            this.lblTotalCost.Content = Properties.Resources.TotalCostLabel + totalCost;
 
             if (totalCost > 0)
                 this.lblTotalCost.Visibility = Visibility.Visible;
@@ -713,7 +713,7 @@ namespace DraviLio.Views
             var result = LANRIRIXService.SaveAgentSettings(serviceData);
             if (result.Status)
             {
-                ShowSuccessMsg(Resources.SettingsUpdateSuccessful);
+                ShowSuccessMsg(Properties.Resources.SettingsUpdateSuccessful);
             }
             else
             {
@@ -745,7 +745,7 @@ namespace DraviLio.Views
             var result = LANRIRIXService.UpdateAgent(serviceData);
             if (result.Status)
             {
-                ShowSuccessMsg(Resources.AgentInfoUpdateSuccessful);
+                ShowSuccessMsg(Properties.Resources.AgentInfoUpdateSuccessful);
             }
             else
             {
