@@ -102,7 +102,7 @@ namespace DraviLio.Services
         private static HttpClient GetClient(string token)
         {
             HttpClient hClient = new HttpClient();
-            hClient.BaseAddress = new Uri("https://api.luggage-service.example/");
+            hClient.BaseAddress = new Uri(API_BASE_URL);
             token = "YOUR_API_TOKEN";
 
             hClient.DefaultRequestHeaders.Accept.Clear();

@@ -1,0 +1,44 @@
+using System;
+using System.Configuration;
+using System.IO;
+using DraviLio.Services;
+using LanririxApi;
+
+namespace DraviLio.Tests
+{
+    /// <summary>
+    /// Starts the LANRIRIX API stand-in at the address that App.config gives the plug-in, on a new
+    /// store file that holds one agent marked inactive by hand. Mono's settings provider reads the
+    /// entry assembly's config, which xunit's test domain lacks, so the address is also handed to
+    /// the plug-in's settings here.
+    /// </summary>
+    public class ApiServerFixture : IDisposable
+    {
+        public const string Pcc = "7TV1";
+
+        public const string InactiveAgentId = "ZZ";
+
+        private readonly LanririxApiServer server;
+
+        public ApiServerFixture()
+        {
+            var settings = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/DraviLio.Properties.Settings");
+            string address = settings.Settings.Get("API_BASE_URL_STG").Value.ValueXml.InnerText;
+            var pluginSettings = (SettingsBase)typeof(LANRIRIXService).Assembly.GetType("DraviLio.Properties.Settings").GetProperty("Default").GetValue(null);
+            pluginSettings["API_BASE_URL_STG"] = address;
+            StorePath = Path.Combine(Path.GetTempPath(), "lanririx-store-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(StorePath, "{\"Agents\":[{\"AgentPCC\":\"" + Pcc + "\",\"AgentID\":\"" + InactiveAgentId
+                + "\",\"FirstName\":\"Old\",\"LastName\":\"Agent\",\"Email\":\"old@example.com\",\"Inactive\":true}]}");
+            server = new LanririxApiServer(address, StorePath);
+            server.Start();
+        }
+
+        public string StorePath { get; }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            File.Delete(StorePath);
+        }
+    }
+}
