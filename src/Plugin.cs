@@ -43,9 +43,9 @@ namespace DraviLio
         /// </summary>
         private static ServicePurchaseView spWindow;
         /// <summary>
-        /// Data from the last successful validation; read through dynamic binding, so a missing
-        /// member throws only at run time. SpWindow_LanguageChanged reads FirstName from this
-        /// field, not from the data passed to ShowServicePurchaseForm.
+        /// Data from the last successful validation or registration; read through dynamic binding,
+        /// so a missing member throws only at run time. SpWindow_LanguageChanged reads FirstName
+        /// from this field, not from the data passed to ShowServicePurchaseForm.
         /// </summary>
         private dynamic agentData;
 
@@ -304,6 +304,8 @@ namespace DraviLio
                     // Hide the registration view before the purchase view replaces the window
                     // content.
                     arWindow.Visibility = System.Windows.Visibility.Hidden;
+                    // The validation data of an unknown agent has no FirstName for the welcome text.
+                    agentData = response;
                     ShowServicePurchaseForm(response);
                 }
             };
@@ -361,6 +363,8 @@ namespace DraviLio
             spWindow.AgentEmailLanguageSelector.SelectedCulture = agentData.AgentEmailLanguage;
             // Set UI language from user settings
             spWindow.UiLanguageSelector.SelectedCulture = Properties.Settings.Default.UI_LANGUAGE;
+            // Only now, with the saved language selected, may the agent's choice switch the culture.
+            spWindow.UiLanguageSelector.ChangeUICulture = true;
 
             /* As patch for no CC on file login 2020-12-01 */
             if (dataModel.BLMethod)

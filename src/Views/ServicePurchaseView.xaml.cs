@@ -13,6 +13,7 @@ using DraviLio.Models.Agent;
 using DraviLio.Models.Service;
 using DraviLio.Properties;
 using DraviLio.Services;
+using DraviLio.Validators;
 using DraviLio.ViewModels;
 using Infralution.Localization.Wpf;
 using Travelport.MvvmHelper;
@@ -42,6 +43,13 @@ namespace DraviLio.Views
             // Localized resources follow the thread culture that is current when the view is
             // created.
             CultureManager.UICulture = Thread.CurrentThread.CurrentCulture;
+
+            // Each passenger row is checked as a whole; at the UpdatedValue step the validator gets
+            // the BindingExpression it reads the row from.
+            foreach (string field in new[] { "PassengerFirstName", "PassengerLastName", "PassengerEmail" })
+                for (int i = 1; i <= MAX_PASSENGERS; i++)
+                    BindingOperations.GetBinding((TextBox)FindName(field + i), TextBox.TextProperty)
+                        .ValidationRules.Add(new PassengerInfoValidator { ValidationStep = ValidationStep.UpdatedValue });
         }
 
         /// <summary>
