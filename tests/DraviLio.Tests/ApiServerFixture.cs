@@ -20,25 +20,25 @@ namespace DraviLio.Tests
 
         private readonly LanririxApiServer server;
 
+        private readonly string storePath;
+
         public ApiServerFixture()
         {
             var settings = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/DraviLio.Properties.Settings");
             string address = settings.Settings.Get("API_BASE_URL_STG").Value.ValueXml.InnerText;
             var pluginSettings = (SettingsBase)typeof(LANRIRIXService).Assembly.GetType("DraviLio.Properties.Settings").GetProperty("Default").GetValue(null);
             pluginSettings["API_BASE_URL_STG"] = address;
-            StorePath = Path.Combine(Path.GetTempPath(), "lanririx-store-" + Guid.NewGuid() + ".json");
-            File.WriteAllText(StorePath, "{\"Agents\":[{\"AgentPCC\":\"" + Pcc + "\",\"AgentID\":\"" + InactiveAgentId
+            storePath = Path.Combine(Path.GetTempPath(), "lanririx-store-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(storePath, "{\"Agents\":[{\"AgentPCC\":\"" + Pcc + "\",\"AgentID\":\"" + InactiveAgentId
                 + "\",\"FirstName\":\"Old\",\"LastName\":\"Agent\",\"Email\":\"old@example.com\",\"Inactive\":true}]}");
-            server = new LanririxApiServer(address, StorePath);
+            server = new LanririxApiServer(address, storePath);
             server.Start();
         }
-
-        public string StorePath { get; }
 
         public void Dispose()
         {
             server.Dispose();
-            File.Delete(StorePath);
+            File.Delete(storePath);
         }
     }
 }

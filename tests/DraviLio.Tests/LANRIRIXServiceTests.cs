@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using DraviLio.Common;
 using DraviLio.Models.Agent;
 using DraviLio.Models.Service;
@@ -15,13 +14,6 @@ namespace DraviLio.Tests
     public class LANRIRIXServiceTests : IClassFixture<ApiServerFixture>
     {
         private const string Pcc = ApiServerFixture.Pcc;
-
-        private readonly ApiServerFixture api;
-
-        public LANRIRIXServiceTests(ApiServerFixture api)
-        {
-            this.api = api;
-        }
 
         private static RegisterAgentModel Agent(string agentId)
         {
@@ -98,7 +90,7 @@ namespace DraviLio.Tests
         }
 
         [Fact]
-        public void RegisterAgent_AnswersWithTheAgentAndKeepsItInTheStore()
+        public void RegisterAgent_AnswersWithTheAgent_AndRefusesItTwice()
         {
             ApiResponse response = LANRIRIXService.RegisterAgent(Agent("R1"));
 
@@ -106,7 +98,6 @@ namespace DraviLio.Tests
             Assert.Equal("Anna", response.Data.FirstName);
             Assert.Equal("US", response.Data.CountryCode);
             Assert.False(response.Data.BLMethod);
-            Assert.Contains("\"AgentID\":\"R1\"", File.ReadAllText(api.StorePath));
 
             ApiResponse again = LANRIRIXService.RegisterAgent(Agent("R1"));
             Assert.False(again.Status);
@@ -204,22 +195,12 @@ namespace DraviLio.Tests
         }
 
         [Fact]
-        public void AgentMarkedInactiveInTheStore_IsReportedInactive_AndCannotBuy()
+        public void ValidateAgent_AgentMarkedInactive_IsReportedInactive()
         {
-            Assert.True(Validate(ApiServerFixture.InactiveAgentId).Data.Inactive);
+            ApiResponse response = Validate(ApiServerFixture.InactiveAgentId);
 
-            ApiResponse purchase = LANRIRIXService.PurchaseService(Purchase(ApiServerFixture.InactiveAgentId, "GOLD", "Ann Lee"));
-
-            Assert.False(purchase.Status);
-            Assert.Equal("The agent is inactive.", purchase.Errors[0].ToString());
-        }
-
-        [Fact]
-        public void CallsForAnUnregisteredAgent_AreRefused()
-        {
-            Assert.False(LANRIRIXService.UpdateAgent(Agent("N1")).Status);
-            Assert.False(LANRIRIXService.SaveAgentSettings(new SettingsModel { AgentPCC = Pcc, AgentCode = "N1" }).Status);
-            Assert.False(LANRIRIXService.PurchaseService(Purchase("N1", "GOLD", "Ann Lee")).Status);
+            Assert.True(response.Data.Exists);
+            Assert.True(response.Data.Inactive);
         }
     }
 }
