@@ -50,6 +50,26 @@ namespace DraviLio.Views
                 for (int i = 1; i <= MAX_PASSENGERS; i++)
                     BindingOperations.GetBinding((TextBox)FindName(field + i), TextBox.TextProperty)
                         .ValidationRules.Add(new PassengerInfoValidator { ValidationStep = ValidationStep.UpdatedValue });
+
+            // The card and flight fields are required. Plugin clears the three card rules again
+            // for billed-later agents, who get no card panel.
+            var requiredFields = new Dictionary<string, string>
+            {
+                { "CCNumber", Properties.Resources.CCNumberRequired },
+                { "CCExpireMonth", Properties.Resources.CCExpireMonthRequired },
+                { "CCExpireYear", Properties.Resources.CCExpireYearRequired },
+                { "OrigConfirmationNumber", Properties.Resources.OrigFlightConfNumberRequired },
+                { "LastConfirmationNumber", Properties.Resources.LastFlightConfNumberRequired },
+                { "OrigAirlineCode", Properties.Resources.OrigAirlineCodeRequired },
+                { "LastAirlineCode", Properties.Resources.LastAirlineCodeRequired },
+                { "OrigFlightNumber", Properties.Resources.OrigFlightNumberRequired },
+                { "LastFlightNumber", Properties.Resources.LastFlightNumberRequired },
+                { "OrigDepartureDt", Properties.Resources.OrigDepartureDateTimeRequired },
+                { "LastArrivalDt", Properties.Resources.LastArrivalDateTimeRequired }
+            };
+            foreach (var field in requiredFields)
+                BindingOperations.GetBinding((TextBox)FindName(field.Key), TextBox.TextProperty)
+                    .ValidationRules.Add(new RequiredFieldValidator(field.Value));
         }
 
         /// <summary>
