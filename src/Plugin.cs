@@ -363,8 +363,6 @@ namespace DraviLio
             spWindow.AgentEmailLanguageSelector.SelectedCulture = agentData.AgentEmailLanguage;
             // Set UI language from user settings
             spWindow.UiLanguageSelector.SelectedCulture = Properties.Settings.Default.UI_LANGUAGE;
-            // Only now, with the saved language selected, may the agent's choice switch the culture.
-            spWindow.UiLanguageSelector.ChangeUICulture = true;
 
             /* As patch for no CC on file login 2020-12-01 */
             if (dataModel.BLMethod)
