@@ -359,6 +359,8 @@ namespace DraviLio
             // The form starts disabled; nothing in this method enables it again.
             spWindow.EnableForm(false);                        
 
+            // Handle event for language change
+            spWindow.LanguageChanged += SpWindow_LanguageChanged;
             // Get Agent's email language from response
             spWindow.AgentEmailLanguageSelector.SelectedCulture = agentData.AgentEmailLanguage;
             // Set UI language from user settings
@@ -416,8 +418,6 @@ namespace DraviLio
             {
                 spWindow.SaveUserInformationButton_Click(dataModel);
             };
-            // Handle event for language change
-            spWindow.LanguageChanged += SpWindow_LanguageChanged;
         }
 
         /// <summary>
