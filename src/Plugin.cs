@@ -272,8 +272,9 @@ namespace DraviLio
             // Get the first line of response, then strip other characters so we're only left with the agent's full name
             agentName = agentName.Split('\n')[0];
             // Keeps the text after the last "NAME:" and turns the '·' separators into spaces, e.g.
-            // "NAME:ANNA·LEE" gives "ANNA LEE".
-            agentName = agentName.Substring(agentName.LastIndexOf("NAME:") + 5).Replace('·', ' ');
+            // "NAME:ANNA·LEE" gives "ANNA LEE". A line without "NAME:" leaves both names empty.
+            int nameIndex = agentName.LastIndexOf("NAME:");
+            agentName = nameIndex < 0 ? "" : agentName.Substring(nameIndex + 5).Replace('·', ' ');
             // Split the agent's first and last name. Assume the last name is the second word
             // of the string.
             string[] names = agentName.Trim().Split(' ');

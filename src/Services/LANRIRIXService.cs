@@ -103,7 +103,6 @@ namespace DraviLio.Services
         {
             HttpClient hClient = new HttpClient();
             hClient.BaseAddress = new Uri(API_BASE_URL);
-            token = "YOUR_API_TOKEN";
 
             hClient.DefaultRequestHeaders.Accept.Clear();
             hClient.DefaultRequestHeaders.Accept.Add(

@@ -90,6 +90,8 @@ namespace DraviLio.Views
 
         public void PurchaseButton_Click(ServicePurchaseViewModel dataModel)
         {
+            // Purchase stays off while the request runs, so a click during DoEvents sends nothing.
+            this.PurchaseButton.IsEnabled = false;
             EnableForm(false);
             PurchaseService(dataModel);
         }
@@ -179,10 +181,14 @@ namespace DraviLio.Views
                     defaultEmail = emails.Count > 0 ? emails[0] : "";
                 }
 
-                // The count is 1-based to match the numbered property names.
+                // The count is 1-based to match the numbered property names. The form has
+                // MAX_PASSENGERS rows, so later passengers are not filled in.
                 int passengerCount = 1;
                 foreach (Person passenger in file.Passengers)
                 {
+                    if (passengerCount > MAX_PASSENGERS)
+                        break;
+
                     //Get first name property for the current passenger
                     PropertyInfo pFirstName = typeof(ServicePurchaseViewModel).GetProperty("PassengerFirstName" + passengerCount);
 
@@ -234,6 +240,7 @@ namespace DraviLio.Views
             // the form.
             if (!DoubleCheckPNR())
             {
+                this.PurchaseButton.IsEnabled = true;
                 ShowStatusMsg(Properties.Resources.PNRInfoMismatchMessage);
                 return;
             }
@@ -350,6 +357,7 @@ namespace DraviLio.Views
             {
                 ShowErrorMsg(LANRIRIXService.GetApiErrors(result.Errors));
                 EnableForm(true);
+                this.PurchaseButton.IsEnabled = true;
             }
         }
 
@@ -637,8 +645,8 @@ namespace DraviLio.Views
             // text boxes.
             ShowTotalCost();
 
-            // Purchase is enabled only here: there must be no validation errors and a PNR must
-            // have been loaded. EnableForm never touches this button.
+            // Purchase is enabled here when there are no validation errors and a PNR has been
+            // loaded, and again after a failed purchase. EnableForm never touches this button.
             this.PurchaseButton.IsEnabled = (ErrorCollection.Count <= 0
                 && !string.IsNullOrEmpty(this.PNRNumber.Text));
         }

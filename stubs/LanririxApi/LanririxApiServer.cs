@@ -14,7 +14,8 @@ namespace LanririxApi
 {
     /// <summary>
     /// Answers the API's POST calls with {"Status":…,"Data":{…},"Errors":[…]}; any other path gives
-    /// HTTP 404. Every change is saved to the store file at once.
+    /// HTTP 404, and a call without the API token gives HTTP 401. Every change is saved to the store
+    /// file at once.
     /// </summary>
     public class LanririxApiServer : IDisposable
     {
@@ -30,18 +31,21 @@ namespace LanririxApi
 
         private readonly HttpListener listener = new HttpListener();
         private readonly JavaScriptSerializer json = new JavaScriptSerializer();
+        private readonly string token;
         private readonly string storePath;
         private readonly ApiStore store;
 
         /// <summary>
-        /// address is "http://127.0.0.1:PORT/"; the store file is read when it exists.
+        /// address is "http://127.0.0.1:PORT/"; every call must send "Authorization: Basic TOKEN";
+        /// the store file is read when it exists.
         /// </summary>
-        public LanririxApiServer(string address, string storePath)
+        public LanririxApiServer(string address, string token, string storePath)
         {
             if (new Uri(address).Host != "127.0.0.1")
                 throw new ArgumentException("The stand-in listens on 127.0.0.1 only: " + address);
 
             listener.Prefixes.Add(address);
+            this.token = token;
             this.storePath = storePath;
             store = File.Exists(storePath) ? json.Deserialize<ApiStore>(File.ReadAllText(storePath)) : new ApiStore();
         }
@@ -86,6 +90,13 @@ namespace LanririxApi
 
         private void Handle(HttpListenerContext context)
         {
+            if (context.Request.Headers["Authorization"] != "Basic " + token)
+            {
+                context.Response.StatusCode = 401;
+                context.Response.Close();
+                return;
+            }
+
             string body;
             using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                 body = reader.ReadToEnd();

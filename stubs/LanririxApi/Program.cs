@@ -8,19 +8,19 @@ namespace LanririxApi
     public static class Program
     {
         /// <summary>
-        /// LanririxApi.exe http://127.0.0.1:PORT/ STORE.json : serves until the process is stopped.
+        /// LanririxApi.exe http://127.0.0.1:PORT/ TOKEN STORE.json : serves until the process is stopped.
         /// </summary>
         public static int Main(string[] args)
         {
-            if (args.Length != 2)
+            if (args.Length != 3)
             {
-                Console.Error.WriteLine("usage: LanririxApi.exe http://127.0.0.1:PORT/ STORE.json");
+                Console.Error.WriteLine("usage: LanririxApi.exe http://127.0.0.1:PORT/ TOKEN STORE.json");
                 return 2;
             }
 
-            var server = new LanririxApiServer(args[0], args[1]);
+            var server = new LanririxApiServer(args[0], args[1], args[2]);
             server.Start();
-            Console.WriteLine("LANRIRIX API stand-in on " + args[0] + ", store " + args[1] + "; Ctrl+C stops it.");
+            Console.WriteLine("LANRIRIX API stand-in on " + args[0] + ", store " + args[2] + "; Ctrl+C stops it.");
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }
