@@ -26,28 +26,28 @@ namespace DraviLio.Validators
             string path = binding.ParentBinding.Path.Path;
             string rowSelected = path.Substring(path.Length - 1);
 
-            PropertyInfo propertyFirstName = typeof(ServicePurchaseViewModel).GetProperty(path);
-            PropertyInfo propertyName = typeof(ServicePurchaseViewModel).GetProperty("PassengerFirstName" + rowSelected);
+            PropertyInfo propertyBound = typeof(ServicePurchaseViewModel).GetProperty(path);
+            PropertyInfo propertyFirstName = typeof(ServicePurchaseViewModel).GetProperty("PassengerFirstName" + rowSelected);
             PropertyInfo propertyLastName = typeof(ServicePurchaseViewModel).GetProperty("PassengerLastName" + rowSelected);
             PropertyInfo propertyEmail = typeof(ServicePurchaseViewModel).GetProperty("PassengerEmail" + rowSelected);
 
 
+            string boundValue = propertyBound.GetValue(model, null) != null ? propertyBound.GetValue(model, null).ToString().Trim() : "";
             string firstName = propertyFirstName.GetValue(model, null) != null ? propertyFirstName.GetValue(model, null).ToString().Trim() : "";
-            string name = propertyName.GetValue(model, null) != null ? propertyName.GetValue(model, null).ToString().Trim() : "";
             string lastName = propertyLastName.GetValue(model, null) != null ? propertyLastName.GetValue(model, null).ToString().Trim() : "";
             string email = propertyEmail.GetValue(model, null) != null ? propertyEmail.GetValue(model, null).ToString().Trim() : "";
 
 
-            if ((name != "" || lastName != "") || email != "")
+            if ((firstName != "" || lastName != "") || email != "")
             {
                 if (model.SendPassengerConfirm)
                 {
-                    if ((name == "" || lastName == "" || email == "") && firstName == "")
+                    if ((firstName == "" || lastName == "" || email == "") && boundValue == "")
                         result = new ValidationResult(false, ErrorMessage);
                 }
                 else
                 {
-                    if ((name == "" || lastName == "") && firstName == "" && !path.Contains("PassengerEmail"))
+                    if ((firstName == "" || lastName == "") && boundValue == "" && !path.Contains("PassengerEmail"))
                         result = new ValidationResult(false, ErrorMessage);
                 }
             }
