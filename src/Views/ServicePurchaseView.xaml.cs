@@ -156,7 +156,7 @@ namespace DraviLio.Views
                     // Invariant culture with two-digit patterns fills the MM and YY boxes, e.g.
                     // month "07".
                     dataModel.CCExpireMonth = file.FormOfPayment.CreditCardExpirationDate.ToString("MM", CultureInfo.InvariantCulture);
-                    dataModel.CCExpireYear = file.FormOfPayment.CreditCardExpirationDate.ToString("yy", CultureInfo.InvariantCulture); ;
+                    dataModel.CCExpireYear = file.FormOfPayment.CreditCardExpirationDate.ToString("yy", CultureInfo.InvariantCulture);
                 }
 
                 List<string> phones = new List<string>();
@@ -311,15 +311,13 @@ namespace DraviLio.Views
             // empty CheckoutInfo is still sent.
             if (!dataModel.BLMethod)
             {
-                var firstName = CustomEncrypt.Encrypt("");
-                var lastName = CustomEncrypt.Encrypt("");
                 checkoutInfo.CreditCardNumber = CustomEncrypt.Encrypt(dataModel.CCNumber);
                 checkoutInfo.CreditCardExpirationDate = CustomEncrypt.Encrypt(dataModel.CCExpireMonth + "/" + dataModel.CCExpireYear);
                 checkoutInfo.CreditCardCVV = CustomEncrypt.Encrypt("");
                 if (Settings.Default.LANRIRIX_ENVIRONMENT_CODE == "DEV" || Settings.Default.LANRIRIX_ENVIRONMENT_CODE == "STG")
                     checkoutInfo.CreditCardCVV = CustomEncrypt.Encrypt("123");
-                checkoutInfo.FirstName = firstName;
-                checkoutInfo.LastName = lastName;
+                checkoutInfo.FirstName = CustomEncrypt.Encrypt("");
+                checkoutInfo.LastName = CustomEncrypt.Encrypt("");
                 checkoutInfo.Address = string.Empty;
                 checkoutInfo.City = string.Empty;
                 checkoutInfo.StateCode = string.Empty;
@@ -380,10 +378,9 @@ namespace DraviLio.Views
                     return;
                 }
 
-                BookingFileRemark testRemark = new BookingFileRemark(Properties.Resources.RemarkTextPart1 + serviceData.TotalPrice + Properties.Resources.RemarkTextPart2 + serviceData.ServiceNumber);
-                testRemark.RemarkType = RemarkType.General;
-                BookingFileRemark testRemark2 = testRemark;
-                galileoFactory.GeneralRemarkAdd(testRemark2);
+                BookingFileRemark remark = new BookingFileRemark(Properties.Resources.RemarkTextPart1 + serviceData.TotalPrice + Properties.Resources.RemarkTextPart2 + serviceData.ServiceNumber);
+                remark.RemarkType = RemarkType.General;
+                galileoFactory.GeneralRemarkAdd(remark);
 
                 string currentPcc = UIHelper.Instance.CurrentTEControl.Connection.HostUserSettings.CurrentPcc;
                 string currentSignOnIdentifier = UIHelper.Instance.CurrentTEControl.Connection.HostUserSettings.CurrentSession.ActiveArea.SignOnIdentifier;
