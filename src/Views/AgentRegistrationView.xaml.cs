@@ -78,10 +78,8 @@ namespace DraviLio.Views
             // failure branch re-enables it.
             if (response.Status)
             {
-                var lanririxAgent = response.Data;
-
                 ShowSuccessMsg(Properties.Resources.RegistrationSuccessMessage);
-                return lanririxAgent;
+                return response.Data;
             }
             else
             {
@@ -162,7 +160,7 @@ namespace DraviLio.Views
         /// </summary>
         private void Validate(object sender, RoutedEventArgs e)
         {
-            var grid = RegistrationForm as Grid;
+            var grid = RegistrationForm;
             if (grid != null)
             {
                 ((AgentRegistrationViewModel)DataContext)
