@@ -25,7 +25,7 @@ namespace DraviLio.Controls
         {
             // Returning when the culture already matches keeps LanguageChanged from firing for a
             // no-op selection.
-            if (Infralution.Localization.Wpf.CultureManager.UICulture.Name == SelectedCulture || !ChangeUICulture)
+            if (CultureManager.UICulture.Name == SelectedCulture || !ChangeUICulture)
                 return;
 
             CultureManager.UICulture = new System.Globalization.CultureInfo(SelectedCulture);

@@ -18,7 +18,7 @@ namespace DraviLio.ViewModels
     {
         #region Property
 
-        #region Battery Registration Properties
+        #region Registration Properties
 
         /// <summary>
         /// Every setter in this class stores the value and then raises a change notification named

@@ -18,7 +18,7 @@ namespace DraviLio.ViewModels
     {
         #region Instance Properties
 
-        #region Battery Order Properties
+        #region Order Properties
 
         /// <summary>
         /// Every setter in this class stores the value and then raises a change notification named
