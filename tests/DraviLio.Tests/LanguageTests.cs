@@ -6,7 +6,7 @@ using Xunit;
 namespace DraviLio.Tests
 {
     /// <summary>
-    /// Switching the interface language (J8): the messages follow the UI culture that the language
+    /// Switching the interface language: the messages follow the UI culture that the language
     /// boxes set, read from the satellite assemblies beside DraviLio.dll.
     /// </summary>
     public class LanguageTests
